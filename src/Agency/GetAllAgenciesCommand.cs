@@ -1,0 +1,9 @@
+namespace dalrimex.SolneVik.Messages.Agency.Agency
+{
+    /// <summary>
+    /// Command message for getting all agencies.
+    /// </summary>
+    public record GetAllAgenciesCommand
+    {
+    }
+}
