@@ -20,7 +20,7 @@ namespace dalrimex.SolneVik.Messages.Agency.Agency
         /// <summary>
         /// Initializes a new instance of the <see cref="GetAllAgenciesResponse"/> class.
         /// </summary>
-        public GetAllAgenciesResponse() : base()
+        public GetAllAgenciesResponse()
         {
             // Starts empty, not null, so callers can enumerate Agencies without a null check; the
             // public setter can still replace it, including with null.
